@@ -46,9 +46,10 @@ namespace Installer
                 }
 
                 // Assumes the archive has one top-level folder holding at least one .ex4 file;
-                // otherwise the index throws before any copy.
+                // otherwise this throws before any copy. The names are ordered as Windows
+                // lists them (case-insensitive), so the main indicator comes before its subwin file.
                 var subDirName = Directory.GetDirectories(tempDir)[0];
-                var indicatorBodyFileName = Path.GetFileName(Directory.GetFiles(subDirName, "*.ex4")[0]);
+                var indicatorBodyFileName = Path.GetFileName(Directory.GetFiles(subDirName, "*.ex4").OrderBy(f => f, StringComparer.OrdinalIgnoreCase).First());
                 var indicatorBodyFileName_split = indicatorBodyFileName.Split(new[] { '-' });
                 // Inserts "-subwin-" after the first dash-separated part, so "CR1-x.ex4" becomes
                 // "CR1-subwin-x.ex4".
@@ -81,7 +82,7 @@ namespace Installer
                 {
                     try
                     {
-                        var indicatorDir = Path.Combine(targetDir, "MQL4", "indicators");
+                        var indicatorDir = Path.Combine(targetDir, "MQL4", "Indicators");
                         // A failed copy stops the rest of the files for this terminal only; the
                         // files copied before it stay registered.
                         CopyFiles(iiw, subDirName, indicatorBodyFileName, indicatorDir, indicatorSubwinBodyFileName, out readMeFileFullPath, out licenseToolFileFullPath);

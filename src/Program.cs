@@ -12,7 +12,7 @@ namespace Installer
     {
         private const string SilentInstallationOption = "/s";
 
-        private static readonly string InstallPackagePath = typeof(Program).Assembly.Location;
+        internal static readonly string InstallPackagePath = typeof(Program).Assembly.Location;
 
         private static readonly IMyResources resources = ResourceFactory.Get(CultureInfo.CurrentCulture);
 
