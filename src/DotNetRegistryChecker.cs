@@ -8,7 +8,7 @@ namespace Installer
     /// </summary>
     internal static class DotNetRegistryChecker
     {
-        private const string NdpKeyName = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
+        internal const string NdpKeyName = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
 
         /// <summary>
         /// The Release value of .NET Framework 4.6.1.

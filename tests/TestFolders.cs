@@ -16,8 +16,6 @@ namespace Installer.Tests
     /// </summary>
     internal sealed class TestFolders
     {
-        internal const string NdpKeyName = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
-
         public static readonly string BinDir = AppDomain.CurrentDomain.BaseDirectory;
 
         public static readonly string StubsDir = Path.GetFullPath(Path.Combine(BinDir, "../../../../stubs"));
@@ -85,10 +83,10 @@ namespace Installer.Tests
             {
                 using (var hive = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, view))
                 {
-                    hive.DeleteSubKeyTree(NdpKeyName, false);
+                    hive.DeleteSubKeyTree(DotNetRegistryChecker.NdpKeyName, false);
                     if (release != null)
                     {
-                        using (var key = hive.CreateSubKey(NdpKeyName))
+                        using (var key = hive.CreateSubKey(DotNetRegistryChecker.NdpKeyName))
                         {
                             key.SetValue("Release", release.Value);
                             key.Flush();
