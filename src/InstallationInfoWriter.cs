@@ -89,8 +89,12 @@ namespace Installer
                     uninstallSubkey.SetValue("DisplayName", this.AppName);
                     uninstallSubkey.SetValue("DisplayVersion", this.Version);
                     uninstallSubkey.SetValue("Publisher", this.PublisherName);
-                    // Stays null unless Install managed to copy the uninstaller.
-                    uninstallSubkey.SetValue("UninstallString", this.UninstallerCommandLine);
+                    // Stays null unless Install managed to copy the uninstaller; then no
+                    // UninstallString is written, as the registry takes no null value.
+                    if (this.UninstallerCommandLine != null)
+                    {
+                        uninstallSubkey.SetValue("UninstallString", this.UninstallerCommandLine);
+                    }
 
                     this.FlushFilesPart(uninstallSubkey);
                 }

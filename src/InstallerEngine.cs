@@ -193,24 +193,34 @@ namespace Installer
                 return false;
             }
 
-            foreach (var p in ps)
+            try
             {
-                // Reading MainModule can throw for processes owned by other users or running at
-                // other bitness, so those are skipped.
-                try
+                foreach (var p in ps)
                 {
-                    if (p?.MainModule?.FileVersionInfo?.FileDescription?.Contains("MetaTrader") ?? false)
+                    // Reading MainModule can throw for processes owned by other users or running at
+                    // other bitness, so those are skipped.
+                    try
                     {
-                        return true;
+                        if (p?.MainModule?.FileVersionInfo?.FileDescription?.Contains("MetaTrader") ?? false)
+                        {
+                            return true;
+                        }
+                    }
+                    catch
+                    {
+                        // no-op
                     }
                 }
-                catch
+
+                return false;
+            }
+            finally
+            {
+                foreach (var p in ps)
                 {
-                    // no-op
+                    p.Dispose();
                 }
             }
-
-            return false;
         }
     }
 }

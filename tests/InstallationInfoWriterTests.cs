@@ -55,5 +55,27 @@ namespace Installer.Tests
                 Registry.CurrentUser.DeleteSubKeyTree(EntryKeyName, false);
             }
         }
+
+        [Fact]
+        public void FlushWritesTheFilesWhenTheUninstallerWasNotCopied()
+        {
+            var iiw = new InstallationInfoWriter("CR1", "1.23", "soldanor");
+            iiw.AddFile("/a/CR1-ja.ex4");
+            try
+            {
+                iiw.Flush();
+
+                using (var entry = Registry.CurrentUser.OpenSubKey(EntryKeyName))
+                using (var dir0 = entry.OpenSubKey(@"Files\Dir0"))
+                {
+                    Assert.Null(entry.GetValue("UninstallString"));
+                    Assert.Equal("CR1-ja.ex4", dir0.GetValue("File0"));
+                }
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(EntryKeyName, false);
+            }
+        }
     }
 }
