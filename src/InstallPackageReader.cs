@@ -15,10 +15,10 @@ namespace Installer
             {
                 // Matches the top folder such as "CR1-1.23/" or "CR1-ja-1.23A-20200101-120000/";
                 // group 2 is the version text.
-                var top_regex = new Regex(@"^(CR1)(?:-[a-zA-Z]{2})?-(\d+\.\d+[A-Z]?)(?:-\d{8}(?:-\d{6})?)?[/\\]$");
+                var topDirectoryRegex = new Regex(@"^(CR1)(?:-[a-zA-Z]{2})?-(\d+\.\d+[A-Z]?)(?:-\d{8}(?:-\d{6})?)?[/\\]$");
                 // The indicator name may not hold a further dash, so the subwin file is not picked
                 // up as the main indicator.
-                var file_regex = new Regex(@"^.+?[/\\](CR1-[^-]+?\.ex4)$", RegexOptions.IgnoreCase);
+                var indicatorFileRegex = new Regex(@"^.+?[/\\](CR1-[^-]+?\.ex4)$", RegexOptions.IgnoreCase);
 
                 string softwareName = null;
                 string versionText = null;
@@ -28,16 +28,15 @@ namespace Installer
                     // When several entries match, the last match wins.
                     foreach (var entry in zipFile.Entries)
                     {
-                        var m = top_regex.Match(entry.FullName);
+                        var m = topDirectoryRegex.Match(entry.FullName);
                         if (m.Success)
                         {
-                            var gs = m.Groups;
-                            softwareName = gs[1].Value;
-                            versionText = gs[2].Value;
+                            softwareName = m.Groups[1].Value;
+                            versionText = m.Groups[2].Value;
                         }
                         else
                         {
-                            m = file_regex.Match(entry.FullName);
+                            m = indicatorFileRegex.Match(entry.FullName);
                             if (m.Success)
                             {
                                 indicatorFileName = m.Groups[1].Value;

@@ -50,13 +50,13 @@ namespace Installer
                 // lists them (case-insensitive), so the main indicator comes before its subwin file.
                 var subDirName = Directory.GetDirectories(tempDir)[0];
                 var indicatorBodyFileName = Path.GetFileName(Directory.GetFiles(subDirName, "*.ex4").OrderBy(f => f, StringComparer.OrdinalIgnoreCase).First());
-                var indicatorBodyFileName_split = indicatorBodyFileName.Split(new[] { '-' });
+                var indicatorBodyFileNameParts = indicatorBodyFileName.Split(new[] { '-' });
                 // Inserts "-subwin-" after the first dash-separated part, so "CR1-x.ex4" becomes
                 // "CR1-subwin-x.ex4".
                 var indicatorSubwinBodyFileName =
-                    indicatorBodyFileName_split[0]
+                    indicatorBodyFileNameParts[0]
                     + "-subwin-"
-                    + string.Join("-", indicatorBodyFileName_split.Skip(1));
+                    + string.Join("-", indicatorBodyFileNameParts.Skip(1));
 
                 // An IOException here leaves the uninstaller command line unset, but the terminal
                 // copies below still run.
@@ -165,11 +165,10 @@ namespace Installer
                 Path.Combine(subDirectoryName, LicenseToolFileName),
                 licenseToolFileFullPath);
 
-            var ioc_dest = Path.Combine(indicatorDirectory, IndicatorOrderChangerFileName);
             CopyFileCore(
                 iiw,
                 Path.Combine(subDirectoryName, IndicatorOrderChangerFileName),
-                ioc_dest);
+                Path.Combine(indicatorDirectory, IndicatorOrderChangerFileName));
         }
 
         /// <summary>
