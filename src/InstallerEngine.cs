@@ -64,7 +64,7 @@ namespace Installer
                 {
                     var destDir = Path.Combine(
                         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-                        @"SelverixSoftware\{DB3105BD-8459-4157-B299-0923D945F855}");
+                        @"SelverixSoftware\" + InstallationInfoWriter.AppGuid);
                     Directory.CreateDirectory(destDir);
 
                     CopyFiles(iiw, subDirName, indicatorBodyFileName, destDir, indicatorSubwinBodyFileName, out readMeFileFullPath, out licenseToolFileFullPath);
