@@ -43,8 +43,8 @@ namespace Installer
             this.listView1 = new System.Windows.Forms.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
-            this.buttonUnselectAll = new System.Windows.Forms.Button();
             this.buttonSelectAll = new System.Windows.Forms.Button();
+            this.buttonUnselectAll = new System.Windows.Forms.Button();
             this.buttonManuallyAddAnotherInstallation = new System.Windows.Forms.Button();
             this.buttonInstall = new System.Windows.Forms.Button();
             this.panelMT4IsRunningPage = new System.Windows.Forms.Panel();
@@ -156,8 +156,8 @@ namespace Installer
             // 
             this.panelListPage.Controls.Add(this.label1);
             this.panelListPage.Controls.Add(this.listView1);
-            this.panelListPage.Controls.Add(this.buttonUnselectAll);
             this.panelListPage.Controls.Add(this.buttonSelectAll);
+            this.panelListPage.Controls.Add(this.buttonUnselectAll);
             this.panelListPage.Controls.Add(this.buttonManuallyAddAnotherInstallation);
             this.panelListPage.Controls.Add(this.buttonInstall);
             this.panelListPage.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -196,23 +196,23 @@ namespace Installer
             // 
             this.columnHeader4.Width = 120;
             // 
-            // buttonUnselectAll
-            // 
-            this.buttonUnselectAll.Location = new System.Drawing.Point(12, 278);
-            this.buttonUnselectAll.Name = "buttonUnselectAll";
-            this.buttonUnselectAll.Size = new System.Drawing.Size(120, 28);
-            this.buttonUnselectAll.TabIndex = 2;
-            this.buttonUnselectAll.UseVisualStyleBackColor = true;
-            this.buttonUnselectAll.Click += new System.EventHandler(this.buttonUnselectAll_Click);
-            // 
             // buttonSelectAll
             // 
-            this.buttonSelectAll.Location = new System.Drawing.Point(138, 278);
+            this.buttonSelectAll.Location = new System.Drawing.Point(12, 278);
             this.buttonSelectAll.Name = "buttonSelectAll";
             this.buttonSelectAll.Size = new System.Drawing.Size(120, 28);
-            this.buttonSelectAll.TabIndex = 3;
+            this.buttonSelectAll.TabIndex = 2;
             this.buttonSelectAll.UseVisualStyleBackColor = true;
             this.buttonSelectAll.Click += new System.EventHandler(this.buttonSelectAll_Click);
+            // 
+            // buttonUnselectAll
+            // 
+            this.buttonUnselectAll.Location = new System.Drawing.Point(138, 278);
+            this.buttonUnselectAll.Name = "buttonUnselectAll";
+            this.buttonUnselectAll.Size = new System.Drawing.Size(120, 28);
+            this.buttonUnselectAll.TabIndex = 3;
+            this.buttonUnselectAll.UseVisualStyleBackColor = true;
+            this.buttonUnselectAll.Click += new System.EventHandler(this.buttonUnselectAll_Click);
             // 
             // buttonManuallyAddAnotherInstallation
             // 
@@ -310,8 +310,8 @@ namespace Installer
         private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.ColumnHeader columnHeader1;
         private System.Windows.Forms.ColumnHeader columnHeader4;
-        private System.Windows.Forms.Button buttonUnselectAll;
         private System.Windows.Forms.Button buttonSelectAll;
+        private System.Windows.Forms.Button buttonUnselectAll;
         private System.Windows.Forms.Button buttonManuallyAddAnotherInstallation;
         private System.Windows.Forms.Button buttonInstall;
         private System.Windows.Forms.Panel panelMT4IsRunningPage;

@@ -71,8 +71,8 @@ namespace Installer
             this.listView1.Font = r.Form1_listview1_Font;
             this.columnHeader1.Text = r.Form1_columnHeader1_Text;
             this.columnHeader4.Text = r.Form1_columnHeader4_Text;
-            this.buttonUnselectAll.Text = r.Form1_buttonUnselectAll_Text;
             this.buttonSelectAll.Text = r.Form1_buttonSelectAll_Text;
+            this.buttonUnselectAll.Text = r.Form1_buttonUnselectAll_Text;
             this.buttonManuallyAddAnotherInstallation.Text = r.Form1_buttonManuallyAddAnotherInstallation_Text;
             this.buttonManuallyAddAnotherInstallation.Font = r.Form1_buttonManuallyAddAnotherInstallation_Font;
             this.buttonInstall.Text = string.Format(r.Form1_buttonInstall_Text, this.package.SoftwareName, this.package.VersionText);
@@ -127,10 +127,9 @@ namespace Installer
 
         private void buttonTellMeHowToGetMT4_Click(object sender, EventArgs e) => OpenWithShell(MT4DownloadPageUrl);
 
-        // The button that reads "Select all" is named UnselectAll, as DefaultResources documents.
-        private void buttonUnselectAll_Click(object sender, EventArgs e) => this.SetAllChecked(true);
+        private void buttonSelectAll_Click(object sender, EventArgs e) => this.SetAllChecked(true);
 
-        private void buttonSelectAll_Click(object sender, EventArgs e) => this.SetAllChecked(false);
+        private void buttonUnselectAll_Click(object sender, EventArgs e) => this.SetAllChecked(false);
 
         private void buttonManuallyAddAnotherInstallation_Click(object sender, EventArgs e)
         {

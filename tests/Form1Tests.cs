@@ -60,10 +60,9 @@ namespace Installer.Tests
                 Assert.Equal(new[] { new string('A', 32), "1.010", new string('B', 32), "---" }, items.SelectMany(i => new[] { i.Text, i.SubItems[1].Text }));
                 Assert.All(items, i => Assert.True(i.Checked));
 
-                // The button that reads "Select none" is buttonSelectAll, and the other way round.
-                Find<Button>(form, "buttonSelectAll").PerformClick();
-                Assert.All(items, i => Assert.False(i.Checked));
                 Find<Button>(form, "buttonUnselectAll").PerformClick();
+                Assert.All(items, i => Assert.False(i.Checked));
+                Find<Button>(form, "buttonSelectAll").PerformClick();
                 Assert.All(items, i => Assert.True(i.Checked));
 
                 items[1].Checked = false;

@@ -45,11 +45,7 @@ namespace Installer.MyResources
 
         public virtual string Form1_buttonIgnoreMt4Running_Text => "&Continue anyway";
 
-        /// <summary>
-        /// This text is "Select all" although the member is named UnselectAll; the swapped
-        /// SelectAll below reads "Select none".
-        /// </summary>
-        public virtual string Form1_buttonUnselectAll_Text => "&Select all";
+        public virtual string Form1_buttonSelectAll_Text => "&Select all";
 
         public virtual string Form1_buttonIHavePortableInstallations_Text => "&Go ahead anyway because I have portable installation of MT4s.";
 
@@ -57,7 +53,7 @@ namespace Installer.MyResources
 
         public virtual string Form1_labelNoMT4Found_Text => "No MetaTrader 4 installations found.\r\nWhich option do you prefer?";
 
-        public virtual string Form1_buttonSelectAll_Text => "Select &none";
+        public virtual string Form1_buttonUnselectAll_Text => "Select &none";
 
         public virtual string DotNetX86RegistryMissing => "Your system does not have .NET Framework set up properly for CR1.\r\n\r\nPlease re-run this installer with \"Run as Administrator\" option to fix the problem.";
 

@@ -33,7 +33,7 @@ namespace Installer.MyResources
 
         string Form1_buttonIgnoreMt4Running_Text { get; }
 
-        string Form1_buttonUnselectAll_Text { get; }
+        string Form1_buttonSelectAll_Text { get; }
 
         string Form1_buttonIHavePortableInstallations_Text { get; }
 
@@ -41,7 +41,7 @@ namespace Installer.MyResources
 
         string Form1_labelNoMT4Found_Text { get; }
 
-        string Form1_buttonSelectAll_Text { get; }
+        string Form1_buttonUnselectAll_Text { get; }
 
         string DotNetX86RegistryMissing { get; }
 
